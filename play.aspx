@@ -1,0 +1,5 @@
+<%@ Page Language="C#" CodeFile="003_game/src/game/play.aspx.cs" Inherits="game_play" %>
+<html>
+<head runat="server"></head>
+<body><asp:Label ID="Label1" runat="server" /></body>
+</html>
