@@ -44,8 +44,9 @@ def bigclass(path):
 
 
 def search(query):
-    keyword = parse_qs(query).get("keyword", [""])[0]
-    number = int(parse_qs(query).get("page", ["1"])[0])
+    args = parse_qs(query)
+    keyword = args.get("keyword", [""])[0]
+    number = int(args.get("page", ["1"])[0])
     found = [g for g in GAMES if keyword in g[1]]
     shown = found[(number - 1) * PAGE_SIZE:number * PAGE_SIZE]
     games = "".join('<li>%s <a href="http://vip.4899.com/comment.asp?id=%s">评论</a> <a href="AddGame.asp?id=%s">收藏</a></li>'
