@@ -53,9 +53,9 @@ def search(query):
                     % (game_link(g, "http://www.4899.com"), g[0][:4], g[0][:4]) for g in shown)
     pages = " ".join('<a href="search.asp?keyword=%s&page=%d">%d</a>' % (keyword, n, n)
                      for n in range(1, (len(found) + PAGE_SIZE - 1) // PAGE_SIZE + 1) if n != number)
-    return ('<html><head><title>搜索-4899小游戏</title></head><body>\n<div class="logo"><a href="http://www.4899.com/"></a></div>\n'
-            '<a href="#">按本周点击排序</a> <a href="#">按总点击排序</a>\n<ul>%s</ul>\n<div class="pages">%s</div>\n'
-            '<div>本页面执行时间：0.01秒</div></body></html>' % (games, pages))
+    return page("搜索", '<div class="logo"><a href="http://www.4899.com/"></a></div>\n'
+                '<a href="#">按本周点击排序</a> <a href="#">按总点击排序</a>\n<ul>%s</ul>\n<div class="pages">%s</div>\n'
+                '<div>本页面执行时间：0.01秒</div>' % (games, pages))
 
 
 class Handler(BaseHTTPRequestHandler):
