@@ -65,7 +65,9 @@ public class SiteTests
     [InlineData("search.aspx?page=2", "出错了！")]
     public async Task PagesWithoutTheirParameterAnswerWithAnAlert(string page, string message)
     {
-        string html = await Client.GetStringAsync(page);
+        HttpResponseMessage response = await Client.GetAsync(page);
+        Assert.Equal("utf-8", response.Content.Headers.ContentType.CharSet);
+        string html = await response.Content.ReadAsStringAsync();
         Assert.Contains("<script language=javascript>alert('" + message + "');window.window.location.href='default.aspx';</script>", html);
         Assert.Contains("<span id=\"Label1\"></span>", html);
     }
