@@ -23,7 +23,7 @@ public partial class game_play : System.Web.UI.Page
             Response.Write(" <script language=javascript>alert('网址有错！');window.window.location.href='default.aspx';</script> ");
             return;
         }
-        string txt = syvidor.Get("http://www.4899.com/flash/" + flash + "");
+        string txt = PageFetcher.Get("http://www.4899.com/flash/" + flash + "");
         txt = txt.Replace("<DIV id=footer>", "<div id=\"footer\">");
 
         string ptitle = @"<title>[\s\S]*?(?=-)";

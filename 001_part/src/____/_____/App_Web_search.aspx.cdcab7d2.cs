@@ -60,7 +60,7 @@ public class game_search : System.Web.UI.Page, System.Web.SessionState.IRequires
         }
         
         string url = string.Concat("http://vip.4899.com/search.asp?keyword=", keyword, "&page=", pageIndex, "");
-        string html = syvidor.Get(url);
+        string html = PageFetcher.Get(url);
         
         const string resultsStart = "<a href=\"http://www.4899.com/\"></a></div>";
         string pattern = "<a href=\"http://www.4899.com/\"></a></div>[\\s\\S]*?(?=本页面执行时间)";

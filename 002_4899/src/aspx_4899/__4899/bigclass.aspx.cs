@@ -20,7 +20,7 @@ public partial class game_bigclass : System.Web.UI.Page
         }
         string site = System.Configuration.ConfigurationManager.AppSettings["site"];
         string url = System.Configuration.ConfigurationManager.AppSettings["url"];
-        string str = syvidor.Get("http://www.4899.com/flash_dfl/" + id + "");
+        string str = PageFetcher.Get("http://www.4899.com/flash_dfl/" + id + "");
         string title = "<title>[\\s\\S]*?(?=-)";
         title = System.Text.RegularExpressions.Regex.Match(str, title, System.Text.RegularExpressions.RegexOptions.IgnoreCase).Value.Replace("<title>", "");
 

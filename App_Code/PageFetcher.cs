@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 /// <summary>
 /// Fetches a page of 4899.com as text.
 /// </summary>
-public class syvidor
+public class PageFetcher
 {
     public static string Get(string url)
     {
