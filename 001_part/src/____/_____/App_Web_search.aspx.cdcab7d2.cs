@@ -44,7 +44,7 @@ public class game_search : System.Web.UI.Page, System.Web.SessionState.IRequires
     
     protected global::System.Web.HttpApplication ApplicationInstance {
         get {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
     
@@ -59,7 +59,7 @@ public class game_search : System.Web.UI.Page, System.Web.SessionState.IRequires
             return;
         }
         
-        string url = string.Concat("http://vip.4899.com/search.asp?keyword=", keyword, "&page=", pageIndex, "");
+        string url = "http://vip.4899.com/search.asp?keyword=" + keyword + "&page=" + pageIndex;
         string html = PageFetcher.Get(url);
         
         const string resultsStart = "<a href=\"http://www.4899.com/\"></a></div>";
