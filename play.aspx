@@ -1,4 +1,4 @@
-<%@ Page Language="C#" ContentType="text/html; charset=utf-8" CodeFile="003_game/src/game/play.aspx.cs" Inherits="game_play" %>
+<%@ Page Language="C#" ContentType="text/html; charset=utf-8" CodeFile="play.aspx.cs" Inherits="game_play" %>
 <html>
 <head runat="server"></head>
 <body><asp:Label ID="Label1" runat="server" /></body>
