@@ -63,7 +63,7 @@ public class game_search : System.Web.UI.Page, System.Web.SessionState.IRequires
         string html = PageFetcher.Get(url);
         
         const string resultsStart = "<a href=\"http://www.4899.com/\"></a></div>";
-        string pattern = "<a href=\"http://www.4899.com/\"></a></div>[\\s\\S]*?(?=本页面执行时间)";
+        string pattern = resultsStart + "[\\s\\S]*?(?=本页面执行时间)";
         html = Regex.Match(html, pattern, RegexOptions.IgnoreCase).Value.Replace(resultsStart, "");
         
         for (int i = 0; i < LinkReplacements.GetLength(0); i++) {
